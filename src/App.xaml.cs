@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace InteractiveJewels
+{    
+    public partial class App : Application
+    {
+    }
+}

@@ -226,9 +226,10 @@ namespace InteractiveJewels
             return new Tuple<Point, Point>(new Point(x1, y1), new Point(x2, y2));
         }
         /// <summary>
-        /// Returns each swap that would complete a line of three, as pairs of cells. It checks a
-        /// pair followed by a gap and one cell beyond, or a cell next to the gap, and a gap between
-        /// two equal cells. The same swap can appear more than once.
+        /// Returns each swap that would complete a line of three, as pairs of cells. It checks the
+        /// gap before and after each pair, with the cell beyond the gap or a cell next to it, also
+        /// for a pair at the end of a line, and a gap between two equal cells. The same swap can
+        /// appear more than once.
         /// </summary>
         List<Tuple<Point, Point>> getPossibleMoves()
         {
@@ -239,9 +240,10 @@ namespace InteractiveJewels
                 // Length of the current run of equal colours along the line.
                 int last = 1;
                 int lastvalue = jewels[0, x].JewelColor;
-                for (int y = 1; y < 8; y++)
+                for (int y = 1; y <= 8; y++)
                 {
-                    if (jewels[y, x].JewelColor == lastvalue)
+                    // y == 8 ends a run that reaches the line's last cell.
+                    if (y < 8 && jewels[y, x].JewelColor == lastvalue)
                     {
                         last++;
                     }
@@ -270,6 +272,7 @@ namespace InteractiveJewels
                             if (y - 1 <= 5 && jewels[y - 1 + 2, x].JewelColor == lastvalue)
                                 result.Add(pointTuple(y - 1 + 1, x, y - 1 + 2, x));
                         }
+                        if (y == 8) break;
                         last = 1;
                         lastvalue = jewels[y, x].JewelColor;
                     }
@@ -289,9 +292,10 @@ namespace InteractiveJewels
             {
                 int last = 1;
                 int lastvalue = jewels[y, 0].JewelColor;
-                for (int x = 1; x < 8; x++)
+                for (int x = 1; x <= 8; x++)
                 {
-                    if (jewels[y, x].JewelColor == lastvalue)
+                    // x == 8 ends a run that reaches the line's last cell.
+                    if (x < 8 && jewels[y, x].JewelColor == lastvalue)
                     {
                         last++;
                     }
@@ -318,6 +322,7 @@ namespace InteractiveJewels
                             if (x - 1 <= 5 && jewels[y, x - 1 + 2].JewelColor == lastvalue)
                                 result.Add(pointTuple(y, x - 1 + 1, y, x - 1 + 2));
                         }
+                        if (x == 8) break;
                         last = 1;
                         lastvalue = jewels[y, x].JewelColor;
                     }

@@ -16,8 +16,8 @@ namespace InteractiveJewels
 
         private void JewelPicker_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            // Cycles through all seven colour indices, 0 to 6, and wraps back to 0.
-            JewelControl.JewelColor = (JewelControl.JewelColor + 1) % 7;
+            // Cycles through the playable colours, 1 to 6, and wraps back to 1.
+            JewelControl.JewelColor = JewelControl.JewelColor % 6 + 1;
         }
     }
 }

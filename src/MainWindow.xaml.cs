@@ -73,29 +73,56 @@ namespace InteractiveJewels
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
+            // A running cascade would go on with the new board and score, so a new game waits
+            // for it.
+            if (animating) return;
             NewGame ng = new NewGame();
             if (ng.ShowDialog() == true)
             {
                 // File format: 8 lines of 8 digits for the board, then 8 lines of column queues. A
-                // short line or missing line throws here.
-                StreamReader i = new StreamReader(ng.fileName.Text);
-                for (int y = 0; y < 8; y++)
+                // short line or missing line throws here; the board is then partly loaded, so play
+                // stops until a good file is loaded.
+                try
                 {
-                    string line = i.ReadLine();
-                    for (int x = 0; x < 8; x++)
+                    using (StreamReader i = new StreamReader(ng.fileName.Text))
                     {
-                        jewels[x, y].JewelColor = line[x] - '0';
+                        for (int y = 0; y < 8; y++)
+                        {
+                            string line = i.ReadLine();
+                            for (int x = 0; x < 8; x++)
+                            {
+                                jewels[x, y].JewelColor = line[x] - '0';
+                            }
+                        }
+                        for (int y = 0; y < 8; y++)
+                        {
+                            stacks[y] = i.ReadLine();
+                            currpos[y] = 0;
+                            // Shows the first queued colour for each column; an empty queue line
+                            // would throw.
+                            nextUpJewels[y].JewelColor = stacks[y][0] - '0';
+                        }
                     }
                 }
-                for (int y = 0; y < 8; y++)
+                catch (Exception ex)
                 {
-                    stacks[y] = i.ReadLine();
-                    currpos[y] = 0;
-                    // Shows the first queued colour for each column; an empty queue line would
-                    // throw.
-                    nextUpJewels[y].JewelColor = stacks[y][0] - '0';
+                    inGame = false;
+                    MessageBox.Show("Soubor nelze načíst: " + ex.Message);
+                    return;
                 }
-                i.Close();
+                if (selectedJewel != null)
+                {
+                    // A selection from the old game is dropped, and every cell is clickable again.
+                    selectedJewel.IsSelected = false;
+                    selectedJewel = null;
+                    for (int x = 0; x < 8; x++)
+                    {
+                        for (int y = 0; y < 8; y++)
+                        {
+                            jewels[x, y].IsReachable = true;
+                        }
+                    }
+                }
                 totalScore = 0;
                 txtScore.Text = "Skóre: 0";
                 inGame = true;
@@ -432,7 +459,7 @@ namespace InteractiveJewels
             int duration = 200;
             int maxfall = 0;
             Storyboard fallsb = new Storyboard();
-            disappearsb.FillBehavior = FillBehavior.Stop;
+            fallsb.FillBehavior = FillBehavior.Stop;
             for (int i = 0; i < 8; i++)
             {
                 int fallOffset = 0;

@@ -53,21 +53,21 @@ namespace InteractiveJewels
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    Jewel j1 = new Jewel();
+                    Jewel jewel = new Jewel();
                     // Each cell is 500 canvas units square; the XAML presumably scales the canvas
                     // down to fit.
-                    Canvas.SetLeft(j1, 500 * i);
-                    Canvas.SetTop(j1, 500 * j);
-                    j1.X = i;
-                    j1.Y = j;
-                    MainCanvas.Children.Add(j1);
-                    jewels[i, j] = j1;
+                    Canvas.SetLeft(jewel, 500 * i);
+                    Canvas.SetTop(jewel, 500 * j);
+                    jewel.X = i;
+                    jewel.Y = j;
+                    MainCanvas.Children.Add(jewel);
+                    jewels[i, j] = jewel;
                 }
-                Jewel j2 = new Jewel();
-                Canvas.SetLeft(j2, 500 * i);
-                NextUpCanvas.Children.Add(j2);
-                j2.Opacity = 1;
-                nextUpJewels[i] = j2;
+                Jewel nextUpJewel = new Jewel();
+                Canvas.SetLeft(nextUpJewel, 500 * i);
+                NextUpCanvas.Children.Add(nextUpJewel);
+                nextUpJewel.Opacity = 1;
+                nextUpJewels[i] = nextUpJewel;
             }
         }
 
@@ -84,11 +84,11 @@ namespace InteractiveJewels
                 // stops until a good file is loaded.
                 try
                 {
-                    using (StreamReader i = new StreamReader(ng.fileName.Text))
+                    using (StreamReader reader = new StreamReader(ng.fileName.Text))
                     {
                         for (int y = 0; y < 8; y++)
                         {
-                            string line = i.ReadLine();
+                            string line = reader.ReadLine();
                             for (int x = 0; x < 8; x++)
                             {
                                 jewels[x, y].JewelColor = line[x] - '0';
@@ -96,7 +96,7 @@ namespace InteractiveJewels
                         }
                         for (int y = 0; y < 8; y++)
                         {
-                            stacks[y] = i.ReadLine();
+                            stacks[y] = reader.ReadLine();
                             currpos[y] = 0;
                             // Shows the first queued colour for each column; an empty queue line
                             // would throw.

@@ -54,8 +54,8 @@ namespace InteractiveJewels
                 for (int j = 0; j < 8; j++)
                 {
                     Jewel jewel = new Jewel();
-                    // Each cell is 500 canvas units square; the XAML presumably scales the canvas
-                    // down to fit.
+                    // Each cell is 500 canvas units square; the Viewbox in the XAML scales the
+                    // canvas down to fit.
                     Canvas.SetLeft(jewel, 500 * i);
                     Canvas.SetTop(jewel, 500 * j);
                     jewel.X = i;
